@@ -31,6 +31,8 @@ bool tru = true;
 
 if(FreezeNaw){
 if(TapUnTap.activeInHierarchy == tru && chance > 0){
+TapUnTap.SetActive(false);
+TapTap.SetActive(true);
 PlayerFreeze.SetActive(true);
 //Для заморозки та стопу
           Player.rigidbody2D.velocity = new Vector2(0, Player.rigidbody2D.velocity.y);

@@ -76,6 +76,9 @@ public class PlayTests : HostTest
         Assert.Equal(0, freeze.Player.rigidbody2D.gravityScale);
         Assert.Equal(0, freeze.chance);
         Assert.True(freeze.Namber_naw.activeInHierarchy);
+        Tap(freeze);
+        Assert.False(freeze.PlayerFreeze.activeInHierarchy);
+        Assert.Equal(2, freeze.Player.rigidbody2D.gravityScale);
     }
 
     [Fact]
