@@ -69,12 +69,15 @@ public class MenuEffects : MonoBehaviour
 			EffectsYes.SetActive(false);
 			EffectsNo.SetActive(true);
    
+            EffectsNaw.layer = 8;
         }
 
         else
         {
 			EffectsYes.SetActive(true);
 			EffectsNo.SetActive(false);
+
+            EffectsNaw.layer = 0;
        }
     }
 }

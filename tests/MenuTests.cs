@@ -101,6 +101,14 @@ public class MenuTests : HostTest
         Steps(41);
         Assert.Equal(1, PlayerPrefs.GetFloat("SaveEffects"));
         Assert.Equal(0, effects.EffectsNaw.layer);
+
+        PlayerPrefs.SetFloat("SaveEffects", 0);
+        effects = Add<MenuEffects>("Effects");
+        effects.EffectsYes = new GameObject("EffectsYes");
+        effects.EffectsNo = new GameObject("EffectsNo");
+        effects.EffectsNaw = new GameObject("EffectsNaw");
+        Steps(1);
+        Assert.Equal(8, effects.EffectsNaw.layer);
     }
 
     private static MenuExit ExitButton()
