@@ -14,6 +14,7 @@ public class TurntableControl : MonoBehaviour
 	public Vector2 MoveRange;
 	public float SpeedD;
 	private int bbol =1;
+	private int bbolY =1;
 
 	public bool OscillateX;
 	public bool OscillateY;
@@ -79,20 +80,20 @@ public class TurntableControl : MonoBehaviour
 			}
 			if (OscillateY) 
 			{
-				if (bbol == 1)
+				if (bbolY == 1)
 					if (this.gameObject.transform.localPosition.y > MoveRange.y) 
 					{
 						Vector3 transD = this.gameObject.transform.localPosition; transD.y = 
 							this.gameObject.transform.localPosition.y - SpeedD; this.gameObject.transform.localPosition = transD;
 					}
-					else bbol = -1;
-				if (bbol == -1)
+					else bbolY = -1;
+				if (bbolY == -1)
 					if (this.gameObject.transform.localPosition.y < MoveRange.x)
 					{
 						Vector3 transD = this.gameObject.transform.localPosition; transD.y = 
 							this.gameObject.transform.localPosition.y + SpeedD; this.gameObject.transform.localPosition = transD;
 					}
-					else bbol = 1;
+					else bbolY = 1;
 			}
 		}
     }
