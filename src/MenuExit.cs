@@ -21,6 +21,7 @@ public class MenuExit : MonoBehaviour
         
 		if (clickable) 
 		{
+			clickable = false;
 			StartCoroutine(ThinkOnAsses());
 		}
 	}
