@@ -12,7 +12,7 @@ public class Bar : MonoBehaviour
     public bool ThisReset;
     public GameObject FonScript;
     private int pusk;
-    public new virtual IEnumerator OnMouseDown()
+    public virtual IEnumerator OnMouseDown()
     {
         if (ThisMenu)
         {
@@ -29,7 +29,7 @@ public class Bar : MonoBehaviour
             Application.LoadLevel(2);
         }
     }
-    public new virtual void FixedUpdate()
+    public virtual void FixedUpdate()
     {
         if (pusk == 1)
         {

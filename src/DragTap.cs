@@ -32,7 +32,7 @@ public class DragTap : MonoBehaviour
     /// its own DragNaw run, so rapid taps overlap their offsets, but since each run sums to zero
     /// the object still settles at its starting height, apart from float rounding.
     /// </summary>
-    public new virtual void OnMouseDown()
+    public virtual void OnMouseDown()
     {
         // Comparing against this local true is the same as requiring InMenu_Tap to be true.
         bool Not = true;
@@ -45,7 +45,7 @@ public class DragTap : MonoBehaviour
     /// group goes 1.01, 1.00, 0.99, 1.00, and the widest swing reaches 1.04 and 0.96. The 27 waits
     /// of 0.03 s make the motion last about 0.81 s, the same delay Bar waits before its fade.
     /// </summary>
-    public new virtual IEnumerator DragNaw()
+    public virtual IEnumerator DragNaw()
     {
         // Vector3 is a struct, so y is changed on a copy that is assigned back whole; reading the
         // live position each step keeps any other movement made during the wobble.

@@ -7,7 +7,7 @@ public class ExitAll : MonoBehaviour
 {
     public bool This_Vk;
     public bool This_Rate;
-    public new virtual void OnMouseDown()
+    public virtual void OnMouseDown()
     {
         if (This_Vk)
             Application.OpenURL("http://vk.com/sample_studio_club");
