@@ -27,10 +27,8 @@ public GameObject number10;
 private bool @bool = true;
 public void Start (){
 
-bool tru = true;
-
 if(FreezeNaw){
-if(TapUnTap.activeInHierarchy == tru && chance > 0){
+if(TapUnTap.activeInHierarchy && chance > 0){
 TapUnTap.SetActive(false);
 TapTap.SetActive(true);
 PlayerFreeze.SetActive(true);
@@ -56,9 +54,8 @@ Namber_naw.SetActive(false);
               }
 
 public void OnMouseDown (){
-bool tru = true;
 if(@bool){
-if(TapUnTap.activeInHierarchy == tru)
+if(TapUnTap.activeInHierarchy)
 	{if(chance > 0){
 	              TapUnTap.SetActive(false);
 	              TapTap.SetActive(true);
