@@ -34,9 +34,7 @@ public class DragTap : MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-        // Comparing against this local true is the same as requiring InMenu_Tap to be true.
-        bool Not = true;
-        if (AntiK && (InMenu_Tap == Not))
+        if (AntiK && InMenu_Tap)
             StartCoroutine(DragNaw());
     }
     /// <summary>
