@@ -34,8 +34,8 @@ public class Bar : MonoBehaviour
         if (pusk == 1)
         {
             // Needs FonScript to carry a ScreenFader; looked up every fixed step while pusk is 1.
-            ScreenFader FoNDw = (ScreenFader)FonScript.GetComponent(typeof(ScreenFader));
-            FoNDw.RihtPlus();
+            ScreenFader fader = (ScreenFader)FonScript.GetComponent(typeof(ScreenFader));
+            fader.RihtPlus();
         }
     }
 }

@@ -54,8 +54,8 @@ if(pusk == 1){
 
 
 public  IEnumerator  LoadNextLevel (){
-		ScreenFader Blacked = (ScreenFader)FadeObject.GetComponent(typeof(ScreenFader));
-		Blacked.RihtPlus();
+		ScreenFader fader = (ScreenFader)FadeObject.GetComponent(typeof(ScreenFader));
+		fader.RihtPlus();
 		yield return new WaitForSeconds(0.34F);
     if(This_Lev_20)Application.LoadLevel(1);
     else Application.LoadLevel(2);

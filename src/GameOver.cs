@@ -37,8 +37,8 @@ public  void  OverProcess (){
 	}
 
 public  IEnumerator  Reload (){
-		ScreenFader Manua = (ScreenFader)CameraObject.GetComponent(typeof(ScreenFader));
-		Manua.RihtPlus();
+		ScreenFader fader = (ScreenFader)CameraObject.GetComponent(typeof(ScreenFader));
+		fader.RihtPlus();
 		yield return new WaitForSeconds(0.34F);
     Application.LoadLevel(2);
 }

@@ -255,8 +255,8 @@ if (pusk == 1)
 }
 
 public IEnumerator Load () {
-ScreenFader MiNI = (ScreenFader) FonBlack.GetComponent(typeof(ScreenFader));
-MiNI.RihtPlus();
+ScreenFader fader = (ScreenFader) FonBlack.GetComponent(typeof(ScreenFader));
+fader.RihtPlus();
 yield return new WaitForSeconds(0.34f);	
 Application.LoadLevel (2);
 }	
