@@ -18,14 +18,14 @@ public class DragTap : MonoBehaviour
     /// Set true by the constructor and not changed anywhere in this class, so the tap check depends
     /// on InMenu_Tap alone.
     /// </summary>
-    private bool AntiK;
+    private bool clickable;
     /// <summary>
     /// Inspector flag; when false, clicks on this object start no wobble.
     /// </summary>
     public bool InMenu_Tap;
     public DragTap()
     {
-        AntiK = true;
+        clickable = true;
     }
     /// <summary>
     /// Unity calls this when the pointer is pressed over the object's collider; each press starts
@@ -34,7 +34,7 @@ public class DragTap : MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-        if (AntiK && InMenu_Tap)
+        if (clickable && InMenu_Tap)
             StartCoroutine(DragNaw());
     }
     /// <summary>

@@ -24,7 +24,7 @@ public GameObject number7;
 public GameObject number8;
 public GameObject number9;
 public GameObject number10;
-private bool @bool = true;
+private bool clickable = true;
 public void Start (){
 
 if(FreezeNaw){
@@ -54,7 +54,7 @@ Namber_naw.SetActive(false);
               }
 
 public void OnMouseDown (){
-if(@bool){
+if(clickable){
 if(TapUnTap.activeInHierarchy)
 	{if(chance > 0){
 	              TapUnTap.SetActive(false);

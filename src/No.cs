@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class No : MonoBehaviour {
 
-bool _bool;
+bool clickable;
  public SpriteRenderer RendFuture;
  public SpriteRenderer RendNext;
 int pusk1;
@@ -11,12 +11,12 @@ int pusk2;
 
 public No ()
 {
- _bool = true;
+ clickable = true;
 }
 
 public void OnMouseDown ()
 {
-	if (_bool == true)
+	if (clickable == true)
 	{
 	pusk1 = 1;
 	pusk2 = 1;
