@@ -13,8 +13,8 @@ public class TurntableControl : MonoBehaviour
 	public bool Bask_Forvard;
 	public Vector2 MoveRange;
 	public float SpeedD;
-	private int bbol =1;
-	private int bbolY =1;
+	private int directionX =1;
+	private int directionY =1;
 
 	public bool OscillateX;
 	public bool OscillateY;
@@ -63,37 +63,37 @@ public class TurntableControl : MonoBehaviour
 		{
 			if (OscillateX) 
 			{
-				if (bbol == 1)
+				if (directionX == 1)
 					if (this.gameObject.transform.localPosition.x > MoveRange.y) 
 					{
 						Vector3 transD = this.gameObject.transform.localPosition; transD.x = 
 							this.gameObject.transform.localPosition.x - SpeedD; this.gameObject.transform.localPosition = transD;
 					}
-					else bbol = -1;
-				if (bbol == -1)
+					else directionX = -1;
+				if (directionX == -1)
 					if (this.gameObject.transform.localPosition.x < MoveRange.x)
 					{
 						Vector3 transD = this.gameObject.transform.localPosition; transD.x = 
 							this.gameObject.transform.localPosition.x + SpeedD; this.gameObject.transform.localPosition = transD;
 					}
-					else bbol = 1;
+					else directionX = 1;
 			}
 			if (OscillateY) 
 			{
-				if (bbolY == 1)
+				if (directionY == 1)
 					if (this.gameObject.transform.localPosition.y > MoveRange.y) 
 					{
 						Vector3 transD = this.gameObject.transform.localPosition; transD.y = 
 							this.gameObject.transform.localPosition.y - SpeedD; this.gameObject.transform.localPosition = transD;
 					}
-					else bbolY = -1;
-				if (bbolY == -1)
+					else directionY = -1;
+				if (directionY == -1)
 					if (this.gameObject.transform.localPosition.y < MoveRange.x)
 					{
 						Vector3 transD = this.gameObject.transform.localPosition; transD.y = 
 							this.gameObject.transform.localPosition.y + SpeedD; this.gameObject.transform.localPosition = transD;
 					}
-					else bbolY = 1;
+					else directionY = 1;
 			}
 		}
     }
