@@ -13,10 +13,10 @@ public SpriteRenderer PlayerSpritePassiv;
 public GameObject CameraObject;
 public GameObject Finish;
 private int stop;
-private int Uni;
+private int pusk;
 
 public  void  FixedUpdate (){
-if(Uni == 1){
+if(pusk == 1){
 	if(PlayerSprite.color.g > 0){
 	PlayerSprite.color = new Color(PlayerSprite.color.r, PlayerSprite.color.g - 0.03F, PlayerSprite.color.b, PlayerSprite.color.a);
 	PlayerSprite.color = new Color(PlayerSprite.color.r, PlayerSprite.color.g, PlayerSprite.color.b - 0.03F, PlayerSprite.color.a);
@@ -25,7 +25,7 @@ if(Uni == 1){
 	PlayerSpritePassiv.color = new Color(PlayerSpritePassiv.color.r, PlayerSpritePassiv.color.g, PlayerSpritePassiv.color.b - 0.03F, PlayerSpritePassiv.color.a);
 	PlayerSpritePassiv.color = new Color(PlayerSpritePassiv.color.r, PlayerSpritePassiv.color.g, PlayerSpritePassiv.color.b, PlayerSpritePassiv.color.a - 0.03F);
 }
-		else{Uni = 0;
+		else{pusk = 0;
 			StartCoroutine(Reload());
 		}
 	}
@@ -33,7 +33,7 @@ if(Uni == 1){
 }
 
 public  void  OverProcess (){
-	Uni = 1;
+	pusk = 1;
 	}
 
 public  IEnumerator  Reload (){
